@@ -1,5 +1,4 @@
 using ZalriLio.SqlPrompt.Logging;
-using ZalriLio.SqlPrompt.SqlHistory.Messaging;
 using ZalriLio.SqlPrompt.SqlHistory.Messaging.Commands;
 using ZalriLio.SqlPrompt.SqlHistory.Messaging.Commands.Messages;
 using ZalriLio.SqlPrompt.SqlHistory.Messaging.Queries;
