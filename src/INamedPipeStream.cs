@@ -1,5 +1,3 @@
-using ZalriLio.SqlPrompt.SqlHistory.Messaging.Queries;
-
 namespace ZalriLio.SqlPrompt.SqlHistory.Messaging;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using ZalriLio.SqlPrompt.Logging;
-using ZalriLio.SqlPrompt.SqlHistory.Messaging.Commands;
-using ZalriLio.SqlPrompt.SqlHistory.Messaging.Queries;
 using System;
 using System.IO;
 using System.IO.Pipes;

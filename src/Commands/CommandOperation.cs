@@ -1,5 +1,4 @@
 using ZalriLio.SqlPrompt.SqlHistory.Messaging.Commands.Messages;
-using System;
 
 namespace ZalriLio.SqlPrompt.SqlHistory.Messaging.Commands;
 

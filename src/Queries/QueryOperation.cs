@@ -1,5 +1,4 @@
 using ZalriLio.SqlPrompt.SqlHistory.Messaging.Queries.Messages;
-using System;
 
 namespace ZalriLio.SqlPrompt.SqlHistory.Messaging.Queries;
 
