@@ -34,12 +34,11 @@ public sealed class TransportOperation : IOperation
 
         // Only command and query operations can be sent; anything else throws
         // NotSupportedException.
-        var operationType = operation switch
+        this.operationType = operation switch
         {
             CommandOperation _ => CommandOperationType,
             QueryOperation _ => QueryOperationType,
             _ => throw new NotSupportedException($"Unknown operation type: {operation.GetType()}"),
         };
-        this.operationType = operationType;
     }
 }
