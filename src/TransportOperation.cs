@@ -5,8 +5,8 @@ using System;
 namespace ZalriLio.SqlPrompt.SqlHistory.Messaging;
 
 /// <summary>
-/// A data implementation of IOperation that can be serialized and deserialized by consuming applications
-/// One they can determine the type, they can determine the type of the operation field 
+/// A data implementation of IOperation that can be serialized and deserialized by consuming applications.
+/// Once they can determine the type, they can determine the type of the operation field 
 /// and deserialize appropriately
 /// </summary>
 public sealed class TransportOperation : IOperation
